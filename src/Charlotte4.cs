@@ -182,9 +182,9 @@ namespace Ixtelin.Synapse3.Model
         private String profileNameLocal;
         private Boolean isDualMode;
         private Boolean isTopViewActive;
-        private GamingModeModel objGamingModeModel;
-        private BrightnessModel brightnessModel;
-        private LightingModel objLightingModel;
+        private Ixtelin.Synapse3.GamingModeModel.GamingModeModel objGamingModeModel;
+        private Ixtelin.Synapse3.BrightnessModel.BrightnessModel brightnessModel;
+        private Ixtelin.Synapse3.Model.LightingModel.LightingModel objLightingModel;
         private Ixtelin.Synapse3.CommonFunctionKeyModel.FunctionKeyModel objFunctionKeyModel;
 
         /// <summary>
@@ -195,14 +195,14 @@ namespace Ixtelin.Synapse3.Model
         {
             objButtonGroup = new ButtonGroup();
             objButtonGroupList = new ObservableCollection<ButtonGroup>();
-            objGamingModeModel = new GamingModeModel();
+            objGamingModeModel = new Ixtelin.Synapse3.GamingModeModel.GamingModeModel();
             objFunctionKeyModel = new Ixtelin.Synapse3.CommonFunctionKeyModel.FunctionKeyModel();
 
             this.isDualMode = false;
             this.objProfile = new Profile();
             this.isTopViewActive = true;
-            this.objLightingModel = new LightingModel();
-            this.brightnessModel = new BrightnessModel();
+            this.objLightingModel = new Ixtelin.Synapse3.Model.LightingModel.LightingModel();
+            this.brightnessModel = new Ixtelin.Synapse3.BrightnessModel.BrightnessModel();
 
             try
             {
@@ -284,10 +284,9 @@ namespace Ixtelin.Synapse3.Model
                 if (this.objProfile != value)
                 {
                     Profile temp = this.objProfile;
-                    // The local name is taken from the profile being replaced, before the new one
-                    // is stored. It is written to the field directly, so no ProfileNameLocal
-                    // change is reported.
-                    this.profileNameLocal = this.objProfile.Name;
+                    // The local name is taken from the new profile. It is written to the field
+                    // directly, so no ProfileNameLocal change is reported.
+                    this.profileNameLocal = value.Name;
                     this.objProfile = value;
                     OnPropertyChanged("DeviceProfile", temp, value);
                 }
@@ -307,13 +306,13 @@ namespace Ixtelin.Synapse3.Model
             }
         }
 
-        public GamingModeModel GetGamingMode
+        public Ixtelin.Synapse3.GamingModeModel.GamingModeModel GetGamingMode
         {
             set
             {
                 if (this.objGamingModeModel != value)
                 {
-                    GamingModeModel temp = this.objGamingModeModel;
+                    Ixtelin.Synapse3.GamingModeModel.GamingModeModel temp = this.objGamingModeModel;
                     this.objGamingModeModel = value;
                     OnPropertyChanged("GetGamingMode", temp, value);
                 }
@@ -340,13 +339,13 @@ namespace Ixtelin.Synapse3.Model
                 return this.objFunctionKeyModel;
             }
         }
-        public LightingModel GetLighting
+        public Ixtelin.Synapse3.Model.LightingModel.LightingModel GetLighting
         {
             set
             {
                 if (this.objLightingModel != value)
                 {
-                    LightingModel temp = this.objLightingModel;
+                    Ixtelin.Synapse3.Model.LightingModel.LightingModel temp = this.objLightingModel;
                     this.objLightingModel = value;
                     OnPropertyChanged("GetLighting", temp, value);
                 }
@@ -357,13 +356,13 @@ namespace Ixtelin.Synapse3.Model
             }
         }
 
-        public BrightnessModel GetBrightness
+        public Ixtelin.Synapse3.BrightnessModel.BrightnessModel GetBrightness
         {
             set
             {
                 if (this.brightnessModel != value)
                 {
-                    BrightnessModel temp = this.brightnessModel;
+                    Ixtelin.Synapse3.BrightnessModel.BrightnessModel temp = this.brightnessModel;
                     this.brightnessModel = value;
                     OnPropertyChanged("GetBrightness", temp, value);
                 }
