@@ -284,9 +284,9 @@ namespace Ixtelin.Synapse3.Model
                 if (this.objProfile != value)
                 {
                     Profile temp = this.objProfile;
-                    // The local name is taken from the new profile. It is written to the field
-                    // directly, so no ProfileNameLocal change is reported.
-                    this.profileNameLocal = value.Name;
+                    // The local name is taken from the new profile (none for a null one). It is
+                    // written to the field directly, so no ProfileNameLocal change is reported.
+                    this.profileNameLocal = value?.Name;
                     this.objProfile = value;
                     OnPropertyChanged("DeviceProfile", temp, value);
                 }

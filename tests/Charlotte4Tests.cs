@@ -81,6 +81,12 @@ namespace Ixtelin.Synapse3.Model.Tests
             var change = Assert.Single(changes);
             Assert.Equal("DeviceProfile", change.PropertyName);
             Assert.Same(work, change.NewValue);
+
+            profile.DeviceProfile = null;
+            profile.DeviceProfile = work;
+
+            Assert.Null(changes[1].NewValue);
+            Assert.Equal("Work", profile.ProfileNameLocal);
         }
     }
 }
