@@ -212,10 +212,9 @@ namespace Ixtelin.Synapse3.Model
                 // already have a CurrentDevice before any profile is built.
                 using (StreamReader r = new StreamReader(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "/ButtonAssignmentList_Charlotte4_"+ApplicationSetting._instance.CurrentDevice.Layout.ToString() + ".txt"))
                 {
-                    String str = r.ReadToEnd();
                     // The file holds JSON for a list of ButtonGroup. A successful parse replaces
                     // the empty list created above.
-                    objButtonGroupList = (ObservableCollection<ButtonGroup>)JsonConvert.DeserializeObject(str, typeof(ObservableCollection<ButtonGroup>));
+                    objButtonGroupList = JsonConvert.DeserializeObject<ObservableCollection<ButtonGroup>>(r.ReadToEnd());
                 }
              }
              catch (Exception ex)
