@@ -217,11 +217,10 @@ namespace Ixtelin.Synapse3.Model
                     objButtonGroupList = JsonConvert.DeserializeObject<ObservableCollection<ButtonGroup>>(r.ReadToEnd());
                 }
              }
-             catch (Exception ex)
+             catch (Exception)
              {
                  // If the file is missing, unreadable or not valid JSON, the exception is
                  // discarded and the profile keeps the empty button group list.
-                 ex.ToString();
              }
         }
 
